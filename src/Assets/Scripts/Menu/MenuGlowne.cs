@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class MenuGlowne : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+
+    public void BtnGraj()
+    {
+
+        SceneManager.LoadScene("Miasto");
+
+    }
+
+    public void BtnTworcy()
+    {
+
+    }
+
+    public void BtnWyjdz()
+    {
+
+        Application.Quit();
+
+    }
+}
