@@ -150,4 +150,20 @@ public class GraTesty
         Assert.Contains("Wczytano pomyślnie.", Graj("klik Menu", "klik Graj"));
         Assert.Equal("7 False 1 10", Stan());
     }
+
+    [Fact]
+    public void ZegarLiczyGodzinyDniIMiesiace()
+    {
+        Graj("klik Graj", "czekaj 0.02");
+        var zegar = Znajdz<Zegar>();
+        (zegar.sekunda, zegar.minuta, zegar.godzina) = (0, 59, 6);
+        Assert.Contains("Godzina: 07:00", Graj("czekaj 0.3"));
+        foreach (var (dzien, miesiac, kalendarz) in new[] { (30, 1, "Dzień: 31  Miesiąc: 1  Rok: 2022"),
+            (31, 1, "Dzień: 1  Miesiąc: 2 "), (27, 2, "Dzień: 28  Miesiąc: 2 "), (28, 2, "Dzień: 1  Miesiąc: 3 "),
+            (29, 4, "Dzień: 30  Miesiąc: 4 "), (30, 4, "Dzień: 1  Miesiąc: 5 "), (31, 12, "Dzień: 1  Miesiąc: 1  Rok: 2023") })
+        {
+            (zegar.sekunda, zegar.minuta, zegar.godzina, zegar.dzien, zegar.miesiac) = (0, 59, 23, dzien, miesiac);
+            Assert.Contains(kalendarz, Graj("czekaj 0.3"));
+        }
+    }
 }

@@ -41,7 +41,7 @@ public class Zegar : MonoBehaviour
         if(miesiac == 1 || miesiac == 3 || miesiac == 5 || miesiac == 7 || miesiac == 8 || miesiac == 10 || miesiac == 12)
         {
 
-            if(dzien >= 31)
+            if(dzien > 31)
             {
                 miesiac += 1;
                 dzien = 1;
@@ -51,7 +51,7 @@ public class Zegar : MonoBehaviour
 
         if(miesiac == 4 || miesiac == 6 || miesiac == 9 || miesiac == 11)
         {
-            if(dzien >= 30)
+            if(dzien > 30)
             {
                 miesiac += 1;
                 dzien = 1;
@@ -59,7 +59,7 @@ public class Zegar : MonoBehaviour
             }
         }
 
-        if(miesiac == 2)
+        if(miesiac == 2 && dzien > 28)
         {
             miesiac += 1;
             dzien = 1;
@@ -73,13 +73,13 @@ public class Zegar : MonoBehaviour
 
         sekunda += Time.deltaTime * 300;
 
-        if(sekunda > 60)
+        if(sekunda >= 60)
         {
             minuta += 1;
             sekunda = 0;
             AktualizujCzas();
         }else
-        if(minuta > 60)
+        if(minuta >= 60)
         {
             godzina += 1;
             minuta = 0;
@@ -91,7 +91,7 @@ public class Zegar : MonoBehaviour
             godzina = 0;
             AktualizujCzas();
         }else
-        if (dzien >= 28)
+        if (dzien > 28)
         {
             WyliczMiesiac();
         }else
