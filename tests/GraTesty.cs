@@ -41,6 +41,13 @@ public class GraTesty
     }
 
     [Fact]
+    public void PoSkosieGraczIdzie06NaKazdejOsi()
+    {
+        Graj("klik Graj");
+        Assert.Contains("Gracz: (422.2, 322.2)", Graj("idz 1 1 1", "czekaj 0.02"));
+    }
+
+    [Fact]
     public void StrefyOtwierajaSwojePanele()
     {
         Graj("klik Graj");

@@ -34,6 +34,7 @@ public class RuchGracza : MonoBehaviour
         {
             horizontal *= limitSzybkosci;
             vertical *= limitSzybkosci;
+            ruchDelta = new Vector3(horizontal, vertical, 0);
         }
 
         if (Input.GetKey(KeyCode.LeftShift))
