@@ -22,6 +22,7 @@ public static class Gra
     public static void Uruchom()
     {
         Application.quit = false;
+        Time.timeScale = 1;
         Engine.scenes = new() { ("Menu", Menu), ("Miasto", Miasto) };
         var gracz = new GameObject("Gracz");
         gracz.AddComponent<RuchGracza>();
@@ -76,7 +77,7 @@ public static class Gra
 
     private static void Czekaj(float sekundy)
     {
-        for (int i = 0; i < Math.Round(sekundy / Time.deltaTime); i++)
+        for (int i = 0; i < Math.Round(sekundy / Time.unscaledDeltaTime); i++)
             Engine.Frame();
     }
 

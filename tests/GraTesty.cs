@@ -64,6 +64,9 @@ public class GraTesty
                 Assert.DoesNotContain(panel, Graj("klik Wyjdz"));
             Assert.DoesNotContain(panel, Graj($"idz {-x} {-y} 1.3"));
         }
+        Engine.Set(GameManager.instancja, "posiadaWytrych", true);
+        Assert.Contains("Włamanie", Graj("idz 0 -1 1.3", "klik Wlam"));
+        Assert.DoesNotContain("Włamanie", Graj("idz 0 1 1.3"));
     }
 
     [Fact]
@@ -90,7 +93,9 @@ public class GraTesty
         Assert.Contains("Zarobione: 0.25$", ekran);
         Assert.Contains("Status pracownika: Stażysta", ekran);
         Znajdz<Praca>().statyGracza.wiedza = 25;
+        Znajdz<Pieniadze>().posiadane = 998;
         ekran = Graj("klik Pracuj", "czekaj 0.02");
+        Assert.Contains("Kasa: 1001$", ekran);
         Assert.Contains("Zarobione: 3.25$", ekran);
         Assert.Contains("Status pracownika: Majster Klepka", ekran);
         Assert.Contains("Zarobione: 0$", Graj("klik Wyjdz", "idz -1 0 1", "idz 1 0 1"));
@@ -123,6 +128,9 @@ public class GraTesty
         Assert.DoesNotContain("Ekwipunek", Graj("klawisz E"));
         ekran = Graj("klawisz Escape");
         Assert.DoesNotContain("Wiedza", ekran);
+        double sekunda = Znajdz<Zegar>().sekunda;
+        Assert.Contains("Gracz: (400, 300)", Graj("idz 1 0 1"));
+        Assert.Equal(sekunda, Znajdz<Zegar>().sekunda);
         Assert.Contains("Przyciski: Zapisz, Wczytaj, Menu, Pulpit", ekran);
         Assert.DoesNotContain("Pauza", Graj("klawisz Escape"));
         Assert.Contains("Gracz: (400, 300)", Graj("klawisz Escape", "klik Menu", "klik Graj"));

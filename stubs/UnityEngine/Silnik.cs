@@ -109,7 +109,9 @@ namespace UnityEngine
     public static class Time
     {
         public static float time;
-        public static float deltaTime = 0.02f;
+        public static float timeScale = 1;
+        public static float unscaledDeltaTime => 0.02f;
+        public static float deltaTime => unscaledDeltaTime * timeScale;
     }
 
     public static class Resources

@@ -73,6 +73,7 @@ public class GameManager : MonoBehaviour
             pauza = !pauza;
         }
         panelPauzy.SetActive(pauza);
+        Time.timeScale = pauza ? 0 : 1;
 
     }
 
@@ -139,6 +140,7 @@ public class GameManager : MonoBehaviour
         panelDrzwi.SetActive(false);
         panelWlam.SetActive(true);
         Awlam = true;
+        Adrzwi = false;
     }
 
     public void BtnWejdzDoMieszkania()

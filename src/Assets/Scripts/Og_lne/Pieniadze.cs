@@ -33,12 +33,12 @@ public class Pieniadze : MonoBehaviour
 
         if (posiadane >= 1000)
         {
-            tysiac++;
+            tysiac = (int)(posiadane / 1000);
 
-            posiadane = 0;
+            float reszta = posiadane % 1000;
 
-            txtKasa.text = "Kasa: " + tysiac.ToString() + posiadane.ToString() + "$";
-            txtWportfeluSklep.text = "W portfelu: " + tysiac.ToString() + posiadane.ToString() + "$";
+            txtKasa.text = "Kasa: " + tysiac.ToString() + reszta.ToString("000.##") + "$";
+            txtWportfeluSklep.text = "W portfelu: " + tysiac.ToString() + reszta.ToString("000.##") + "$";
 
         }
         else
