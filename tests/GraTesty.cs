@@ -128,10 +128,10 @@ public class GraTesty
         Assert.DoesNotContain("Ekwipunek", Graj("klawisz E"));
         ekran = Graj("klawisz Escape");
         Assert.DoesNotContain("Wiedza", ekran);
+        Assert.Contains("Przyciski: Zapisz, Wczytaj, Menu, Pulpit", ekran);
         double sekunda = Znajdz<Zegar>().sekunda;
         Assert.Contains("Gracz: (400, 300)", Graj("idz 1 0 1"));
         Assert.Equal(sekunda, Znajdz<Zegar>().sekunda);
-        Assert.Contains("Przyciski: Zapisz, Wczytaj, Menu, Pulpit", ekran);
         Assert.DoesNotContain("Pauza", Graj("klawisz Escape"));
         Assert.Contains("Gracz: (400, 300)", Graj("klawisz Escape", "klik Menu", "klik Graj"));
         Graj("klawisz Escape", "klik Pulpit");
