@@ -71,7 +71,7 @@ public class Zegar : MonoBehaviour
     private void PrzeliczCzas()
     {
 
-        sekunda += Time.deltaTime * 300;
+        sekunda += Time.deltaTime * SKALACZASOWA;
 
         if(sekunda >= 60)
         {
