@@ -105,9 +105,9 @@ public class Sklep : MonoBehaviour
     public void DodajDoKosza(Transform obiekt)
     {
 
-        string obiektToWCSharp = obiekt.transform.name;
+        string nazwaObiektu = obiekt.transform.name;
 
-        switch(obiektToWCSharp)
+        switch(nazwaObiektu)
         {
             case "BtnDodajWoda":
                 woda.ilosc += 1;
@@ -143,9 +143,9 @@ public class Sklep : MonoBehaviour
         if (dodanydoKosza > 0)
         {
 
-            string obiektToWCSharp = obiekt.transform.name;
+            string nazwaObiektu = obiekt.transform.name;
 
-            switch (obiektToWCSharp)
+            switch (nazwaObiektu)
             {
                 case "BtnWyciagnijWoda":
                     if (woda.ilosc > 0)
