@@ -52,42 +52,42 @@ public class Sklep : MonoBehaviour
         woda.najedzenie = 5;
         woda.koszt = 3;
         woda.ilosc = 0;
-        woda.nlegalne = false;
+        woda.nielegalne = false;
 
         kafala.nazwa = "Kafala";
         kafala.napojenie = 34;
         kafala.najedzenie = 7;
         kafala.koszt = 7;
         kafala.ilosc = 0;
-        kafala.nlegalne = false;
+        kafala.nielegalne = false;
 
         kieliszkowe.nazwa = "Kieliszkowe";
         kieliszkowe.napojenie = 40;
         kieliszkowe.najedzenie = 2;
         kieliszkowe.koszt = 28;
         kieliszkowe.ilosc = 0;
-        kieliszkowe.nlegalne = false;
+        kieliszkowe.nielegalne = false;
 
         pizza.nazwa = "Pizza";
         pizza.napojenie = 2;
         pizza.najedzenie = 73;
         pizza.koszt = 34;
         pizza.ilosc = 0;
-        pizza.nlegalne = false;
+        pizza.nielegalne = false;
 
         chleb.nazwa = "Chleb";
         chleb.napojenie = 0;
         chleb.najedzenie = 27;
         chleb.koszt = 4;
         chleb.ilosc = 0;
-        chleb.nlegalne = false;
+        chleb.nielegalne = false;
 
         kanapka.nazwa = "Kanapka";
         kanapka.napojenie = 1;
         kanapka.najedzenie = 49;
         kanapka.koszt = 5;
         kanapka.ilosc = 0;
-        kanapka.nlegalne = false;
+        kanapka.nielegalne = false;
     }
 
     private void AktualizacjaPrzedmiotow()

@@ -9,6 +9,6 @@ internal class Konstruktory
         public float najedzenie;
         public int koszt;
         public int ilosc;
-        public bool nlegalne;
+        public bool nielegalne;
     }
 }
